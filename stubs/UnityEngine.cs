@@ -120,7 +120,6 @@ namespace UnityEngine
         }
 
         public Vector3 forward => rotation * new Vector3(0, 0, 1);
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public int GetSiblingIndex() => parent.children.IndexOf(this);
 
