@@ -51,7 +51,7 @@ public class Mission02 : MonoBehaviour {
     void Update() {
         // The cast truncates, so 9.6 seconds left shows as 9, and the text is refreshed even when
         // no run is active.
-        k = ((int)i);
+        k = (int)i;
         text.text = k.ToString();
         if (ind == true) {
             i = i - Time.deltaTime;

@@ -114,7 +114,7 @@ public class Mission12 : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == ("Target"))
+        if (col.gameObject.tag == "Target")
         {
             // ind_panel is true while a mission is running, so no other mission is offered then.
             if (Save.save.ind_panel == false)
@@ -130,7 +130,7 @@ public class Mission12 : MonoBehaviour
     private void OnTriggerExit(Collider col)
     {
 
-        if (col.gameObject.tag == ("Target"))
+        if (col.gameObject.tag == "Target")
         {
             InfoPanel.SetActive(false);
         }

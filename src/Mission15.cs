@@ -37,7 +37,7 @@ public class Mission15 : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == ("Target"))
+        if (col.gameObject.tag == "Target")
         {
             // ind_panel is true while a mission is running, so no other mission is offered then.
             if (Save.save.ind_panel == false)
@@ -53,7 +53,7 @@ public class Mission15 : MonoBehaviour
     private void OnTriggerExit(Collider col)
     {
 
-        if (col.gameObject.tag == ("Target"))
+        if (col.gameObject.tag == "Target")
         {
             InfoPanel.SetActive(false);
         }
