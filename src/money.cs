@@ -21,7 +21,7 @@ public class money : MonoBehaviour
         if (col.tag == "Target")
         {
             // Local upward motion, 13 units per second.
-            transform.Translate((-Vector3.down) * speed * Time.deltaTime);
+            transform.Translate(Vector3.up * speed * Time.deltaTime);
         }
 
     }
