@@ -22,7 +22,7 @@ public class Goal : MonoBehaviour {
     void OnTriggerEnter(Collider col){
         if(col.tag == "Udar"){
             panel.SetActive(true);
-            StartCoroutine(fun());
+            StartCoroutine(pan());
             obj.SetActive(true);
             arrow.Target = obj.transform;
         }
@@ -31,7 +31,7 @@ public class Goal : MonoBehaviour {
     /// <summary>
     /// Hides the panel one second after each entry.
     /// </summary>
-    IEnumerator fun() {
+    IEnumerator pan() {
         yield return new WaitForSeconds(1);
         panel.SetActive(false);
     }
